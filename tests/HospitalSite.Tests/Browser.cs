@@ -14,6 +14,15 @@ public class Browser
 
     public string Get(string path) => Send(new HttpRequestMessage(HttpMethod.Get, path));
 
+    // 打开后台页面，给了按钮时再填好字段点它
+    public static Browser Open(string page, string button = null, params (string Name, string Value)[] values)
+    {
+        var b = new Browser();
+        b.Get("Admin/" + page);
+        if (button != null) b.Post(button, values);
+        return b;
+    }
+
     // 回发当前页的表单；button 为图片按钮时用 "名称.x"
     public string Post(string button, params (string Name, string Value)[] values) => Upload(button, null, null, values);
 
@@ -31,7 +40,8 @@ public class Browser
             foreach (var f in fields) form.Add(new StringContent(f.Value), f.Key);
             var data = new ByteArrayContent(file?.Data ?? []);
             data.Headers.ContentType = new MediaTypeHeaderValue("application/octet-stream");
-            form.Add(data, fileField, file?.Name ?? "");
+            data.Headers.ContentDisposition = new ContentDispositionHeaderValue("form-data") { Name = $"\"{fileField}\"", FileName = $"\"{file?.Name}\"" };
+            form.Add(data);
             content = form;
         }
         return Send(new HttpRequestMessage(HttpMethod.Post, Url) { Content = content });
