@@ -40,7 +40,7 @@ public partial class Admin_HospitalMessage : System.Web.UI.Page
             sqlWhere.Append("Id='" + fID.Replace("'", "''") + "'");
             sqlWhere.Append(" and ");
         }
-        sqlWhere.Append(CommonClass.AddStr("Title", fTitle, "1"));
+        sqlWhere.Append(CommonClass.AddStr("Description", fTitle, "1"));
         sqlWhere.Append(" 1=1");
         Paging1.sqlWhere = sqlWhere.ToString();
         Paging1.currentPageNum = 1;
