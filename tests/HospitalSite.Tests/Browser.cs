@@ -56,6 +56,33 @@ public class Browser
         return Html;
     }
 
+    // 在编辑页添加一条记录
+    public static Browser Add(string page, params (string, string)[] values)
+    {
+        var b = Open(page, "btnIn", values);
+        Assert.Equal("添加成功！", b.Alert);
+        return b;
+    }
+
+    // 点某行的编辑按钮，修改后回到列表
+    public static Browser Edit(string list, string id, params (string, string)[] values)
+    {
+        var b = Open(list, "btnSel", ("txtId", id));
+        b.Post(b.RowButton(id, "ImbtnEdit"));
+        var form = b.Html;
+        b.Post("btnIn", values);
+        Assert.EndsWith("Admin/" + list, b.Url);
+        b.Html = form;
+        return b;
+    }
+
+    public static void Delete(string list, string id)
+    {
+        var b = Open(list, "btnSel", ("txtId", id));
+        b.Post(b.RowButton(id, "ImbtnDelete"));
+        Assert.Empty(Open(list, "btnSel", ("txtId", id)).Rows);
+    }
+
     static Dictionary<string, string> Attrs(string tag) =>
         Regex.Matches(tag, "([\\w$:-]+)=\"([^\"]*)\"").GroupBy(m => m.Groups[1].Value).ToDictionary(g => g.Key, g => WebUtility.HtmlDecode(g.First().Groups[2].Value));
 
@@ -89,7 +116,7 @@ public class Browser
     // GridView1 的数据行，每行为各单元格的文字
     public List<string[]> Rows => Regex.Matches(Html, "<tr>(.*?)</tr>", RegexOptions.Singleline)
         .Select(r => Regex.Matches(r.Groups[1].Value, "<td[^>]*>(.*?)</td>", RegexOptions.Singleline)
-            .Select(c => WebUtility.HtmlDecode(Regex.Replace(c.Groups[1].Value, "<[^>]*>", "").Trim())).ToArray())
+            .Select(c => WebUtility.HtmlDecode(Regex.Replace(c.Groups[1].Value, "<[^>]*>", "")).Trim()).ToArray())
         .Where(cells => cells.Length > 0).ToList();
 
     // 编号为 id 的行里名为 button 的图片按钮（如 ImbtnEdit、ImbtnDelete），用于 Post

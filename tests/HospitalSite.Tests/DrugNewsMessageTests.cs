@@ -4,32 +4,6 @@ public class DrugNewsMessageTests
 {
     static readonly string Token = Guid.NewGuid().ToString("N")[..8];
 
-    static Browser Add(string page, params (string, string)[] values)
-    {
-        var b = Browser.Open(page, "btnIn", values);
-        Assert.Equal("添加成功！", b.Alert);
-        return b;
-    }
-
-    // 点某行的编辑按钮，修改后回到列表
-    static Browser Edit(string list, string id, params (string, string)[] values)
-    {
-        var b = Browser.Open(list, "btnSel", ("txtId", id));
-        b.Post(b.RowButton(id, "ImbtnEdit"));
-        var form = b.Html;
-        b.Post("btnIn", values);
-        Assert.EndsWith("Admin/" + list, b.Url);
-        b.Html = form;
-        return b;
-    }
-
-    static void Delete(string list, string id)
-    {
-        var b = Browser.Open(list, "btnSel", ("txtId", id));
-        b.Post(b.RowButton(id, "ImbtnDelete"));
-        Assert.Empty(Browser.Open(list, "btnSel", ("txtId", id)).Rows);
-    }
-
     [Fact]
     public void AddSearchPageEditAndDeleteDrugs()
     {
@@ -41,8 +15,8 @@ public class DrugNewsMessageTests
         b.Post("btnIn", ("txtDName", "当归" + Token), ("txtContent", "补血"), ("txtEffect", "活血"), ("txtUsage", "煎服"),
             ("txtBuyURL", "http://shop/1"), ("txtViewUser", "9"), ("FCKeditor1", "<p>根</p>"));
         Assert.Equal("添加成功！", b.Alert);
-        Add("ChinaDoctorEdit.aspx", ("txtDName", "黄芪" + Token), ("txtContent", "补气"), ("RadioControl2$rblRadio", "0"));
-        Add("ChinaDoctorEdit.aspx", ("txtDName", "人参" + Token), ("txtContent", "补气"));
+        Browser.Add("ChinaDoctorEdit.aspx", ("txtDName", "黄芪" + Token), ("txtContent", "补气"), ("RadioControl2$rblRadio", "0"));
+        Browser.Add("ChinaDoctorEdit.aspx", ("txtDName", "人参" + Token), ("txtContent", "补气"));
 
         b = Browser.Open("ChinaDoctor.aspx", "btnSel", ("txtDName", "当归" + Token));
         var row = Assert.Single(b.Rows);
@@ -57,20 +31,20 @@ public class DrugNewsMessageTests
         b.Post("Paging1$btnNext");
         Assert.Equal(("2/2/3", "当归" + Token), (b.Paging, Assert.Single(b.Rows)[1]));
 
-        b = Edit("ChinaDoctor.aspx", id, ("txtDName", "川芎" + Token), ("txtEffect", "行气"));
+        b = Browser.Edit("ChinaDoctor.aspx", id, ("txtDName", "川芎" + Token), ("txtEffect", "行气"));
         Assert.Equal(("当归" + Token, "煎服", "http://shop/1", "<p>根</p>", path),
             (b.Value("txtDName"), b.Value("txtUsage"), b.Value("txtBuyURL"), b.Value("FCKeditor1"), b.Value("drugImg")));
         row = Browser.Open("ChinaDoctor.aspx", "btnSel", ("txtId", id)).Rows[0];
         Assert.Equal(("川芎" + Token, "行气", "补血"), (row[1], row[4], row[3]));
-        Delete("ChinaDoctor.aspx", id);
+        Browser.Delete("ChinaDoctor.aspx", id);
     }
 
     [Fact]
     public void AddSearchEditAndDeleteNews()
     {
-        Add("H_NewEdit.aspx", ("txtTitle", "义诊" + Token), ("txtSubHead", "周末"), ("txtViewUser", "2"),
+        Browser.Add("H_NewEdit.aspx", ("txtTitle", "义诊" + Token), ("txtSubHead", "周末"), ("txtViewUser", "2"),
             ("RadioControl1$rblRadio", "1"), ("FCKeditor1", "<h1>通知</h1>"));
-        Add("H_NewEdit.aspx", ("txtTitle", "旧闻" + Token), ("RadioControl1$rblRadio", "0"), ("RadioControl3$rblRadio", "0"));
+        Browser.Add("H_NewEdit.aspx", ("txtTitle", "旧闻" + Token), ("RadioControl1$rblRadio", "0"), ("RadioControl3$rblRadio", "0"));
         var row = Assert.Single(Browser.Open("H_New.aspx", "btnSel", ("txtTitle", "义诊" + Token)).Rows);
         Assert.Equal(new[] { "义诊" + Token, "周末", "2", "1", "1", "<h1>通知</h1>" }, row[1..7]);
         var id = row[0];
@@ -81,26 +55,26 @@ public class DrugNewsMessageTests
         Assert.Equal("旧闻" + Token, Assert.Single(Browser.Open("H_New.aspx", "btnSel", ("txtTitle", Token), ("RadioControl2$rblRadio", "0")).Rows)[1]);
         Assert.Equal("旧闻" + Token, Assert.Single(Browser.Open("H_New.aspx", "btnSel", ("txtTitle", Token), ("RadioControl1$rblRadio", "0")).Rows)[1]);
 
-        var b = Edit("H_New.aspx", id, ("txtTitle", "停诊" + Token), ("RadioControl1$rblRadio", "0"));
+        var b = Browser.Edit("H_New.aspx", id, ("txtTitle", "停诊" + Token), ("RadioControl1$rblRadio", "0"));
         Assert.Equal(("义诊" + Token, "周末", "<h1>通知</h1>", "1", "1"),
             (b.Value("txtTitle"), b.Value("txtSubHead"), b.Value("FCKeditor1"), b.Value("RadioControl1$rblRadio"), b.Value("RadioControl3$rblRadio")));
         row = Browser.Open("H_New.aspx", "btnSel", ("txtId", id)).Rows[0];
         Assert.Equal(("停诊" + Token, "0", "周末"), (row[1], row[4], row[2]));
-        Delete("H_New.aspx", id);
+        Browser.Delete("H_New.aspx", id);
     }
 
     [Fact]
     public void AddSearchByTextEditAndDeleteHospitalMessages()
     {
-        Add("HospitalMessageEdit.aspx", ("FCKeditor1", "<p>门诊时间" + Token + "</p>"), ("RadioControl3$rblRadio", "0"));
+        Browser.Add("HospitalMessageEdit.aspx", ("FCKeditor1", "<p>门诊时间" + Token + "</p>"), ("RadioControl3$rblRadio", "0"));
         var row = Assert.Single(Browser.Open("HospitalMessage.aspx", "btnSel", ("txtTitle", "门诊时间" + Token)).Rows);
         Assert.Equal(new[] { "<p>门诊时间" + Token + "</p>", "0" }, row[1..3]);
         var id = row[0];
 
-        var b = Edit("HospitalMessage.aspx", id, ("FCKeditor1", "急诊" + Token), ("RadioControl3$rblRadio", "1"));
+        var b = Browser.Edit("HospitalMessage.aspx", id, ("FCKeditor1", "急诊" + Token), ("RadioControl3$rblRadio", "1"));
         Assert.Equal(("<p>门诊时间" + Token + "</p>", "0"), (b.Value("FCKeditor1"), b.Value("RadioControl3$rblRadio")));
         Assert.Empty(Browser.Open("HospitalMessage.aspx", "btnSel", ("txtTitle", "门诊时间" + Token)).Rows);
         Assert.Equal(new[] { id, "急诊" + Token, "1" }, Browser.Open("HospitalMessage.aspx", "btnSel", ("txtId", id), ("txtTitle", "急诊")).Rows[0][0..3]);
-        Delete("HospitalMessage.aspx", id);
+        Browser.Delete("HospitalMessage.aspx", id);
     }
 }

@@ -127,7 +127,7 @@ public partial class Admin_OnlineConsult : System.Web.UI.Page
             string strWhere = Paging1.sqlWhere;
             string CurPage = Paging1.currentPageNum.ToString();
             string pageSize = Paging1.pageSize.ToString();
-            Response.Redirect("OnLineConsultEdit.aspx?Id=" + Id + "&sw=" + strWhere + "&cpn=" + CurPage + "&pz=" + pageSize);
+            Response.Redirect("OnlineConsultEdit.aspx?Id=" + Id + "&sw=" + strWhere + "&cpn=" + CurPage + "&pz=" + pageSize);
         }
         else
         {
