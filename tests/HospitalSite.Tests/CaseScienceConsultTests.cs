@@ -69,9 +69,7 @@ public class CaseScienceConsultTests
         Assert.EndsWith("Admin/OnlineConsult.aspx", b.Url);
         Assert.Equal("多喝水|1|0|1", Sql($"select concat_ws('|', ReplyContent, IsReply, ReplayDoctor, timestampdiff(minute, ReplayTime, now()) < 5) from OnLineConsult where Id={asked}"));
 
-        b = Browser.Open("OnlineConsult.aspx", "btnSel", ("txtId", asked));
-        b.Post(b.RowButton(asked, "ImbtnDelete"));
-        Assert.Empty(Browser.Open("OnlineConsult.aspx", "btnSel", ("txtId", asked)).Rows);
+        Browser.Delete("OnlineConsult.aspx", asked);
     }
 
     [Fact]

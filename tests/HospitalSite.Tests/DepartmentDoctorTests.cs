@@ -8,8 +8,7 @@ public class DepartmentDoctorTests
     // 添加一个科室，返回其编号
     static string AddDepartment(string name)
     {
-        var b = Browser.Open("HospitalOfficeEdit.aspx", "btnIn", ("txtOName", name), ("txtViewUser", "5"), ("FCKeditor1", "<p>介绍</p>"));
-        Assert.Equal("添加成功！", b.Alert);
+        Browser.Add("HospitalOfficeEdit.aspx", ("txtOName", name), ("txtViewUser", "5"), ("FCKeditor1", "<p>介绍</p>"));
         return Assert.Single(Browser.Open("HospitalOffic.aspx", "btnSel", ("txtOName", name)).Rows)[0];
     }
 
@@ -82,27 +81,21 @@ public class DepartmentDoctorTests
         Assert.Single(Browser.Open("Doctors.aspx", "btnSel", all).Rows);
         Assert.Empty(Browser.Open("Doctors.aspx", "btnSel", ("txtDName", "张" + Token), ("RadioControl1$rblRadio", "1")).Rows);
 
-        b = Browser.Open("Doctors.aspx", "btnSel", ("txtId", id));
-        b.Post(b.RowButton(id, "ImbtnEdit"));
+        b = Browser.Edit("Doctors.aspx", id, ("txtDName", "李" + Token), ("DDLControl1$ddlOffic", other));
         Assert.Equal((office, "0", "1", "主任医师", "<b>名医</b>", path),
             (b.Value("DDLControl1$ddlOffic"), b.Value("RadioControl1$rblRadio"), b.Value("RadioControl2$rblRadio"),
              b.Value("txtPosition"), b.Value("FCKeditor1"), b.Value("doctorImg")));
-        b.Post("btnIn", ("txtDName", "李" + Token), ("DDLControl1$ddlOffic", other));
-        Assert.EndsWith("Admin/Doctors.aspx", b.Url);
         row = Browser.Open("Doctors.aspx", "btnSel", ("txtId", id)).Rows[0];
         Assert.Equal(("李" + Token, other, "主任"), (row[1], row[6], row[3]));
 
-        b = Browser.Open("Doctors.aspx", "btnSel", ("txtId", id));
-        b.Post(b.RowButton(id, "ImbtnDelete"));
-        Assert.Empty(Browser.Open("Doctors.aspx", "btnSel", ("txtId", id)).Rows);
+        Browser.Delete("Doctors.aspx", id);
     }
 
     [Fact]
     public void DepartmentFilterIgnoresTheFirstItemAndNarrowsToTheChosenOne()
     {
         var office = AddDepartment("骨科" + Token);
-        var b = Browser.Open("DoctorsEdit.aspx", "btnIn", ("txtDName", "王" + Token), ("DDLControl1$ddlOffic", office));
-        Assert.Equal("添加成功！", b.Alert);
+        Browser.Add("DoctorsEdit.aspx", ("txtDName", "王" + Token), ("DDLControl1$ddlOffic", office));
         Assert.Single(Browser.Open("Doctors.aspx", "btnSel", ("txtDName", "王" + Token), ("DDLControl1$ddlOffic", "0")).Rows);
         Assert.Single(Browser.Open("Doctors.aspx", "btnSel", ("txtDName", "王" + Token), ("DDLControl1$ddlOffic", office)).Rows);
         var other = AddDepartment("皮肤科" + Token);

@@ -7,13 +7,6 @@ public class HospitalUserTests
 {
     static readonly string Token = Guid.NewGuid().ToString("N")[..8];
 
-    static void AddUser(Browser b, string name, string pwd)
-    {
-        b.Get("Admin/HospitalUserEdit.aspx");
-        b.Post("btnIn", ("txtTitle", name), ("txtpwd", pwd));
-        Assert.Equal("添加成功！", b.Alert);
-    }
-
     static Browser Search(string id = "", string name = "", string isUse = null)
     {
         var b = new Browser();
@@ -25,8 +18,7 @@ public class HospitalUserTests
     [Fact]
     public void AddSearchEditAndDisableAUser()
     {
-        var b = new Browser();
-        AddUser(b, "user" + Token, "secret");
+        Browser.Add("HospitalUserEdit.aspx", ("txtTitle", "user" + Token), ("txtpwd", "secret"));
         var row = Assert.Single(Search(name: "user" + Token).Rows);
         var md5 = Convert.ToHexStringLower(MD5.HashData(Encoding.UTF8.GetBytes("secret")));
         Assert.Equal(new[] { "user" + Token, md5, "1" }, row[1..4]);
@@ -36,7 +28,7 @@ public class HospitalUserTests
         Assert.Single(Search(name: "user" + Token, isUse: "1").Rows);
         Assert.Empty(Search(name: "user" + Token, isUse: "0").Rows);
 
-        b = Search(id: id);
+        var b = Search(id: id);
         b.Post(b.RowButton(id, "ImbtnEdit"));
         Assert.Contains("HospitalUserEdit.aspx?Id=" + id, b.Url);
         Assert.Equal("user" + Token, b.Value("txtTitle"));
@@ -65,9 +57,8 @@ public class HospitalUserTests
     [Fact]
     public void PagesThroughMoreRowsThanOnePageHolds()
     {
-        var b = new Browser();
-        for (int i = 0; i < 12; i++) AddUser(b, $"page{Token}-{i:00}", "p");
-        b = Search(name: "page" + Token);
+        for (int i = 0; i < 12; i++) Browser.Add("HospitalUserEdit.aspx", ("txtTitle", $"page{Token}-{i:00}"), ("txtpwd", "p"));
+        var b = Search(name: "page" + Token);
         Assert.Equal("1/2/12", b.Paging);
         Assert.Equal($"page{Token}-11", b.Rows[0][1]);   // 新的在前
         Assert.False(b.Enabled("Paging1$btnFirst") || b.Enabled("Paging1$btnPre"));
