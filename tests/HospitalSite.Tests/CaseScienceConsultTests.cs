@@ -25,7 +25,7 @@ public class CaseScienceConsultTests
     [InlineData("ScienceField")]
     public void AddSearchPageEditAndDeleteArticles(string list)
     {
-        string title = list + Token;
+        string title = list + "#&" + Token;
         Browser.Add(list + "Edit.aspx", ("txtTitle", title + "甲"), ("txtViewUser", "4"), ("FCKeditor1", "<p>正文</p>"));
         Browser.Add(list + "Edit.aspx", ("txtTitle", title + "乙"), ("RadioControl3$rblRadio", "0"));
         Browser.Add(list + "Edit.aspx", ("txtTitle", title + "丙"));
@@ -39,6 +39,11 @@ public class CaseScienceConsultTests
         b.Post("Paging1$btnPageSize", ("Paging1$txtPageSize", "2"));
         b.Post("Paging1$btnNext");
         Assert.Equal(("2/2/3", title + "甲"), (b.Paging, Assert.Single(b.Rows)[1]));
+        // 从编辑页回到列表时带着原来的查询条件和页码
+        b.Post(b.RowButton(id, "ImbtnEdit"));
+        Assert.Contains("value=\"修改\"", b.Html);
+        var back = Browser.Open(list + ".aspx" + new Uri(b.Url).Query);
+        Assert.Equal(("2/2/3", title + "甲"), (back.Paging, Assert.Single(back.Rows)[1]));
 
         b = Browser.Edit(list + ".aspx", id, ("txtTitle", title + "丁"), ("RadioControl3$rblRadio", "0"));
         Assert.Equal((title + "甲", "4", "<p>正文</p>", "1"),

@@ -20,8 +20,8 @@ public class HospitalUserTests
     {
         Browser.Add("HospitalUserEdit.aspx", ("txtTitle", "user" + Token), ("txtpwd", "secret"));
         var row = Assert.Single(Search(name: "user" + Token).Rows);
-        var md5 = Convert.ToHexStringLower(MD5.HashData(Encoding.UTF8.GetBytes("secret")));
-        Assert.Equal(new[] { "user" + Token, md5, "1" }, row[1..4]);
+        static string Md5(string pwd) => Convert.ToHexStringLower(MD5.HashData(Encoding.UTF8.GetBytes(pwd)));
+        Assert.Equal(new[] { "user" + Token, Md5("secret"), "1" }, row[1..4]);
         var id = row[0];
 
         Assert.Single(Search(id: id).Rows);
@@ -36,7 +36,9 @@ public class HospitalUserTests
         Assert.Equal("1", b.Value("RadioControl3$rblRadio"));
         b.Post("btnIn", ("txtTitle", "renamed" + Token), ("txtpwd", "other"));
         Assert.EndsWith("Admin/HospitalUser.aspx", b.Url);
-        Assert.Equal("renamed" + Token, Search(id: id).Rows[0][1]);
+        Assert.Equal(new[] { "renamed" + Token, Md5("other") }, Search(id: id).Rows[0][1..3]);
+        Browser.Edit("HospitalUser.aspx", id, ("txtpwd", ""));   // 不填密码时保留原密码
+        Assert.Equal(Md5("other"), Search(id: id).Rows[0][2]);
 
         b = Search(id: id);
         b.Post(b.RowButton(id, "ImbtnDelete"));
@@ -51,6 +53,7 @@ public class HospitalUserTests
         Assert.Contains(b.Rows, r => r[1] == "admin");
         b = Search(name: "o'neil");
         Assert.Empty(b.Rows);
+        Assert.Empty(Search(id: "\\'", name: "o\\'neil").Rows);
         Assert.Equal("1/1/0", b.Paging);
     }
 
@@ -80,5 +83,22 @@ public class HospitalUserTests
         Assert.Equal(("3/3/12", $"page{Token}-01"), (b.Paging, b.Rows[0][1]));
         b.Post("Paging1$btnGo", ("Paging1$txtPageNum", "9"));
         Assert.Equal("3/3/12", b.Paging);
+    }
+
+    // 网址里的 sw 只有本站加密生成的才用作查询条件，别的文字不会成为 SQL
+    [Theory]
+    [InlineData("ChinaDoctor")]
+    [InlineData("Doctors")]
+    [InlineData("H_New")]
+    [InlineData("HospitalMessage")]
+    [InlineData("HospitalOffic")]
+    [InlineData("HospitalUser")]
+    [InlineData("ImportantCase")]
+    [InlineData("OnlineConsult")]
+    [InlineData("Science")]
+    [InlineData("ScienceField")]
+    public void ListTakesNoSqlFromTheUrl(string list)
+    {
+        Assert.StartsWith("1/", Browser.Open(list + ".aspx?sw=abc&cpn=1&pz=10").Paging);
     }
 }

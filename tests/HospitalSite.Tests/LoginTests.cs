@@ -12,6 +12,8 @@ public class LoginTests
         b.Post("AdminLogin.x", ("txtName", "admin"), ("txtPwd", "admin123"), ("txtValidate", "????"));
         Assert.Contains("验证码有误", b.Alert);
         Assert.EndsWith("Login.aspx", b.Url);
+        b.Post("AdminLogin.x", ("txtName", "admin"), ("txtPwd", "admin123"), ("txtValidate", "????"));
+        Assert.Equal("", b.Alert);   // 验证码只用一次：不换一张就不再比对
 
         b.Post("AdminReset.x", ("txtName", "admin"), ("txtPwd", "x"), ("txtValidate", "abcd"));
         Assert.Equal(("", "", ""), (b.Value("txtName"), b.Value("txtPwd"), b.Value("txtValidate")));

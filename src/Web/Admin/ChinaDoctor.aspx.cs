@@ -15,7 +15,7 @@ public partial class Admin_ChinaDoctor : System.Web.UI.Page
     {
         if (!IsPostBack && Request.QueryString["sw"] != null && Request.QueryString["cpn"] != null && Request.QueryString["pz"] != null)
         {
-            Paging1.sqlWhere = Request.QueryString["sw"].ToString();
+            Paging1.sqlWhere = CommonClass.UnprotectWhere(Request.QueryString["sw"].ToString());
             Paging1.currentPageNum = Convert.ToInt32(Request.QueryString["cpn"].ToString());
             Paging1.pageSize = Convert.ToInt32(Request.QueryString["pz"].ToString());
             BindData();
@@ -39,7 +39,7 @@ public partial class Admin_ChinaDoctor : System.Web.UI.Page
         string fStatu = RadioControl2.GetRadio();//状态：true正常;false不正常（未启用）
         if (fID != "")
         {
-            sqlWhere.Append("Id='" + fID.Replace("'", "''") + "'");
+            sqlWhere.Append("Id='" + fID.Replace("\\", "\\\\").Replace("'", "''") + "'");
             sqlWhere.Append(" and ");
         }
         sqlWhere.Append(CommonClass.AddStr("DName", fDName, "1"));
@@ -129,7 +129,7 @@ public partial class Admin_ChinaDoctor : System.Web.UI.Page
             int pl = Paging1.pageSize;
             pz = pl.ToString();
             // 跳转到编辑:
-            Response.Redirect("ChinaDoctorEdit.aspx?Id=" + ID + "&sw=" + sw + "&cpn=" + cpn + "&pz=" + pz);
+            Response.Redirect("ChinaDoctorEdit.aspx?Id=" + ID + "&sw=" + CommonClass.ProtectWhere(sw) + "&cpn=" + cpn + "&pz=" + pz);
         }
         else
         {

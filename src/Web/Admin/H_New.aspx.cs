@@ -19,7 +19,7 @@ public partial class Admin_H_New : System.Web.UI.Page
         {
             if (Request.QueryString["sw"] != null && Request.QueryString["cpn"] != null && Request.QueryString["pz"] != null)
             {
-                Paging1.sqlWhere = Request.QueryString["sw"].ToString();
+                Paging1.sqlWhere = CommonClass.UnprotectWhere(Request.QueryString["sw"].ToString());
                 Paging1.currentPageNum = Convert.ToInt32(Request.QueryString["cpn"].ToString());
                 Paging1.pageSize = Convert.ToInt32(Request.QueryString["pz"].ToString());
                 this.BindData();
@@ -46,7 +46,7 @@ public partial class Admin_H_New : System.Web.UI.Page
 
         if (ID != "")
         {
-            strWhere.Append("Id='" + ID.Replace("'", "''") + "'");
+            strWhere.Append("Id='" + ID.Replace("\\", "\\\\").Replace("'", "''") + "'");
             strWhere.Append(" and ");
         }
         strWhere.Append(CommonClass.AddStr("Title", strTitle, "1"));
@@ -117,7 +117,7 @@ public partial class Admin_H_New : System.Web.UI.Page
             string strWhere = Paging1.sqlWhere;
             string CurPage = Paging1.currentPageNum.ToString();
             string pageSize = Paging1.pageSize.ToString();
-            Response.Redirect("H_NewEdit.aspx?Id=" + Id + "&sw=" + strWhere + "&cpn=" + CurPage + "&pz=" + pageSize);
+            Response.Redirect("H_NewEdit.aspx?Id=" + Id + "&sw=" + CommonClass.ProtectWhere(strWhere) + "&cpn=" + CurPage + "&pz=" + pageSize);
         }
         else
         {

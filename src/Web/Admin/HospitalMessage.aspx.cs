@@ -15,7 +15,7 @@ public partial class Admin_HospitalMessage : System.Web.UI.Page
     {
         if (!IsPostBack && Request.QueryString["sw"] != null && Request.QueryString["cpn"] != null && Request.QueryString["pz"] != null)
         {
-            Paging1.sqlWhere = Request.QueryString["sw"].ToString();
+            Paging1.sqlWhere = CommonClass.UnprotectWhere(Request.QueryString["sw"].ToString());
             Paging1.currentPageNum = Convert.ToInt32(Request.QueryString["cpn"].ToString());
             Paging1.pageSize = Convert.ToInt32(Request.QueryString["pz"].ToString());
             BindData();
@@ -37,7 +37,7 @@ public partial class Admin_HospitalMessage : System.Web.UI.Page
         string fTitle = txtTitle.Value;//标题
         if (fID != "")
         {
-            sqlWhere.Append("Id='" + fID.Replace("'", "''") + "'");
+            sqlWhere.Append("Id='" + fID.Replace("\\", "\\\\").Replace("'", "''") + "'");
             sqlWhere.Append(" and ");
         }
         sqlWhere.Append(CommonClass.AddStr("Description", fTitle, "1"));
@@ -121,7 +121,7 @@ public partial class Admin_HospitalMessage : System.Web.UI.Page
             int pl = Paging1.pageSize;
             pz = pl.ToString();
             // 跳转到编辑:
-            Response.Redirect("HospitalMessageEdit.aspx?Id=" + ID + "&sw=" + sw + "&cpn=" + cpn + "&pz=" + pz);
+            Response.Redirect("HospitalMessageEdit.aspx?Id=" + ID + "&sw=" + CommonClass.ProtectWhere(sw) + "&cpn=" + cpn + "&pz=" + pz);
         }
         else
         {

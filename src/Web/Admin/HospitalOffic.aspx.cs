@@ -21,7 +21,7 @@ public partial class Admin_HospitalOffic : System.Web.UI.Page
             if (Request.QueryString["sw"] != null && Request.QueryString["cpn"] != null && Request.QueryString["pz"] != null)
             {
 
-                Paging1.sqlWhere = Request.QueryString["sw"].ToString();
+                Paging1.sqlWhere = CommonClass.UnprotectWhere(Request.QueryString["sw"].ToString());
                 Paging1.currentPageNum = Convert.ToInt32(Request.QueryString["cpn"].ToString());
                 Paging1.pageSize = Convert.ToInt32(Request.QueryString["pz"].ToString());
                 this.BindData();
@@ -51,7 +51,7 @@ public partial class Admin_HospitalOffic : System.Web.UI.Page
         string stateName = RadioControl1.GetRadio();
         if (id != "")
         {
-            strBul.Append("Id='" + id.Replace("'", "''") + "'");
+            strBul.Append("Id='" + id.Replace("\\", "\\\\").Replace("'", "''") + "'");
             strBul.Append(" and ");
         }
 
@@ -155,7 +155,7 @@ public partial class Admin_HospitalOffic : System.Web.UI.Page
             cpn = Paging1.currentPageNum.ToString();
             pz = Paging1.pageSize.ToString();
 
-            Response.Redirect("HospitalOfficeEdit.aspx?Id=" + id + "&sw=" + sw + "&cpn=" + cpn + "&pz=" + pz);
+            Response.Redirect("HospitalOfficeEdit.aspx?Id=" + id + "&sw=" + CommonClass.ProtectWhere(sw) + "&cpn=" + cpn + "&pz=" + pz);
         }
 
         else

@@ -74,6 +74,7 @@ public partial class Admin_HospitalUserEdit : System.Web.UI.Page
         else
         {
             model.Id = Id1 == "" ? 0 : Convert.ToInt32(Id1);
+            if (txtpwd.Value == "") model.Pwd = HospitalUserService.GetHospitalUserById(Id1).Pwd;//不填密码时保留原密码
 
             if (HospitalUserService.ModifyHospitalUser(model) > 0)
             {

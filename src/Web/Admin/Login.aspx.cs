@@ -25,7 +25,9 @@ public partial class Admin_Login : System.Web.UI.Page
         string sqlvalidate = txtValidate.Value;//验证码
         if (Session["ValidateCode"] != null)
         {
-            if (sqlvalidate != Session["ValidateCode"].ToString())
+            string code = Session["ValidateCode"].ToString();
+            Session.Remove("ValidateCode");//验证码只用一次，再登录须换一张
+            if (sqlvalidate != code)
             {
                 CommonClass.ShowMessage("验证码有误，请重新输入！",this);
                 txtValidate.Value = "";

@@ -23,7 +23,7 @@ public partial class Admin_Science : System.Web.UI.Page
             if (Request.QueryString["sw"] != null && Request.QueryString["cpn"] != null && Request.QueryString["pz"] != null)
             {
 
-                Paging1.sqlWhere = Request.QueryString["sw"].ToString();
+                Paging1.sqlWhere = CommonClass.UnprotectWhere(Request.QueryString["sw"].ToString());
                 Paging1.currentPageNum = Convert.ToInt32(Request.QueryString["cpn"].ToString());
                 Paging1.pageSize = Convert.ToInt32(Request.QueryString["pz"].ToString());
                 this.BindData();
@@ -53,7 +53,7 @@ public partial class Admin_Science : System.Web.UI.Page
         string isUse = RadioControl1.GetRadio();
         if (id != "")
         {
-            strBul.Append("Id='" + id.Replace("'", "''") + "'");
+            strBul.Append("Id='" + id.Replace("\\", "\\\\").Replace("'", "''") + "'");
             strBul.Append(" and ");
         }
 
@@ -157,7 +157,7 @@ public partial class Admin_Science : System.Web.UI.Page
             cpn = Paging1.currentPageNum.ToString();
             pz = Paging1.pageSize.ToString();
 
-            Response.Redirect("ScienceEdit.aspx?Id=" + id + "&sw=" + sw + "&cpn=" + cpn + "&pz=" + pz);
+            Response.Redirect("ScienceEdit.aspx?Id=" + id + "&sw=" + CommonClass.ProtectWhere(sw) + "&cpn=" + cpn + "&pz=" + pz);
         }
 
         else

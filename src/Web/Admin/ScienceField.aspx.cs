@@ -15,7 +15,7 @@ public partial class Admin_ScienceField : System.Web.UI.Page
         {
             if (Request.QueryString["sw"] != null && Request.QueryString["cpn"] != null && Request.QueryString["pz"] != null)
             {
-                this.Paging1.sqlWhere = Request.QueryString["sw"].ToString();
+                this.Paging1.sqlWhere = CommonClass.UnprotectWhere(Request.QueryString["sw"].ToString());
                 this.Paging1.currentPageNum = Convert.ToInt32(Request.QueryString["cpn"].ToString());
                 this.Paging1.pageSize = Convert.ToInt32(Request.QueryString["pz"].ToString());
                 BindData();
@@ -41,7 +41,7 @@ public partial class Admin_ScienceField : System.Web.UI.Page
         string IsUse = RadioControl1.GetRadio();
         if (ID != "")
         {
-            strQuery.Append("Id='" + ID.Replace("'", "''") + "'");
+            strQuery.Append("Id='" + ID.Replace("\\", "\\\\").Replace("'", "''") + "'");
             strQuery.Append(" and ");
         }
         strQuery.Append(CommonClass.AddStr("FTitle", Title, "1"));
@@ -134,7 +134,7 @@ public partial class Admin_ScienceField : System.Web.UI.Page
             string sqlWhere = this.Paging1.sqlWhere;
             string curentPageNum = this.Paging1.currentPageNum.ToString();//cpn
             string pageSize = this.Paging1.pageSize.ToString();
-            Response.Redirect("ScienceFieldEdit.aspx?Id=" + Id + "&sw=" + sqlWhere + "&cpn=" + curentPageNum + "&pz=" + pageSize + "");
+            Response.Redirect("ScienceFieldEdit.aspx?Id=" + Id + "&sw=" + CommonClass.ProtectWhere(sqlWhere) + "&cpn=" + curentPageNum + "&pz=" + pageSize + "");
         }
         else
         {

@@ -1,5 +1,8 @@
 using System;
 using System.Data;
+using System.Text;
+using System.Web;
+using System.Web.Security;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 
@@ -14,12 +17,30 @@ public class CommonClass
     {
         if (value == "" || (type == "0" && value == "0"))
             return "";
-        value = value.Replace("'", "''");
+        value = value.Replace("\\", "\\\\").Replace("'", "''");
         if (type == "1")
             return field + " like '%" + value + "%' and ";
         if (type == "0")
             return field + "=" + value + " and ";
         return field + "='" + value + "' and ";
+    }
+
+    //查询条件放进网址（sw）前加密并签名；读回时解不开的（不是本站生成的）不用，网址里的文字不会成为 SQL
+    public static string ProtectWhere(string sqlWhere)
+    {
+        return HttpServerUtility.UrlTokenEncode(MachineKey.Protect(Encoding.UTF8.GetBytes(sqlWhere), "sw"));
+    }
+
+    public static string UnprotectWhere(string sw)
+    {
+        try
+        {
+            return Encoding.UTF8.GetString(MachineKey.Unprotect(HttpServerUtility.UrlTokenDecode(sw), "sw"));
+        }
+        catch (Exception)
+        {
+            return "";
+        }
     }
 
     //绑定数据到 GridView
