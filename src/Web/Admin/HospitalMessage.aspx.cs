@@ -101,8 +101,8 @@ public partial class Admin_HospitalMessage : System.Web.UI.Page
     {
         if (e.Row.RowType == DataControlRowType.DataRow)
         {
-            Control ImbtnDelete = e.Row.Cells[5].FindControl("ImbtnDelete") as ImageButton;
-            (ImbtnDelete as ImageButton).Attributes.Add("onclick", "return confirm('确定要删除吗?')");
+            ImageButton ImbtnDelete = e.Row.Cells[5].FindControl("ImbtnDelete") as ImageButton;
+            ImbtnDelete.Attributes.Add("onclick", "return confirm('确定要删除吗?')");
         }
     }
     //处理事件
@@ -116,10 +116,8 @@ public partial class Admin_HospitalMessage : System.Web.UI.Page
         {
             string sw = Paging1.sqlWhere;
             string cpn, pz;
-            int cp = Paging1.currentPageNum;
-            cpn = cp.ToString();
-            int pl = Paging1.pageSize;
-            pz = pl.ToString();
+            cpn = Paging1.currentPageNum.ToString();
+            pz = Paging1.pageSize.ToString();
             // 跳转到编辑:
             Response.Redirect("HospitalMessageEdit.aspx?Id=" + ID + "&sw=" + CommonClass.ProtectWhere(sw) + "&cpn=" + cpn + "&pz=" + pz);
         }
