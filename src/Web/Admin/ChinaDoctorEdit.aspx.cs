@@ -125,7 +125,7 @@ public partial class Admin_ChinaDoctorEdit : System.Web.UI.Page
         string imgUrl = drugImg.Value;
         string dContent = txtContent.Value;
         string effect = txtEffect.Value;
-        string uasge = txtUsage.Value;
+        string usage = txtUsage.Value;
         string description = FCKeditor1.Value;
         string buyUrl = txtBuyURL.Value;
         string viewUser = txtViewUser.Value;
@@ -136,7 +136,7 @@ public partial class Admin_ChinaDoctorEdit : System.Web.UI.Page
         model.ImgURL = imgUrl;
         model.DContent = dContent;
         model.Effect = effect;
-        model.Usage = uasge;
+        model.Usage = usage;
         model.Description = description;
         model.BuyURL = buyUrl;
         model.ViewUser = viewUser == "" ? 1230 : Convert.ToInt32(viewUser);

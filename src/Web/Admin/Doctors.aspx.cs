@@ -37,9 +37,9 @@ public partial class Admin_Doctors : System.Web.UI.Page
         string fRealName = txtDName.Value;//姓名
         string fDuty = txtDuty.Value;//职务
         string fPosition = txtPosition.Value;//专家职称
-        string fDottype = txtGoodAt.Value;//专家擅长
-        string fPost = DDLControl1.GetSelectDDL();//科室
-        string fTrueOrFalse = RadioControl1.GetRadio();//性别
+        string fGoodAt = txtGoodAt.Value;//专家擅长
+        string fOffic = DDLControl1.GetSelectDDL();//科室
+        string fSex = RadioControl1.GetRadio();//性别
         string fStatu = RadioControl2.GetRadio();//状态：true正常;false不正常（未启用）
         if (fID != "")
         {
@@ -49,9 +49,9 @@ public partial class Admin_Doctors : System.Web.UI.Page
         sqlWhere.Append(CommonClass.AddStr("DName", fRealName, "1"));
         sqlWhere.Append(CommonClass.AddStr("Duty", fDuty, "1"));
         sqlWhere.Append(CommonClass.AddStr("Position", fPosition, "1"));
-        sqlWhere.Append(CommonClass.AddStr("GoodAt", fDottype, "1"));
-        sqlWhere.Append(CommonClass.AddStr("H_Offic_Id", fPost, "0"));
-        sqlWhere.Append(CommonClass.AddStr("Sex", fTrueOrFalse, ""));
+        sqlWhere.Append(CommonClass.AddStr("GoodAt", fGoodAt, "1"));
+        sqlWhere.Append(CommonClass.AddStr("H_Offic_Id", fOffic, "0"));
+        sqlWhere.Append(CommonClass.AddStr("Sex", fSex, ""));
         sqlWhere.Append(CommonClass.AddStr("IsUse", fStatu, ""));
         sqlWhere.Append(" 1=1");
         Paging1.sqlWhere = sqlWhere.ToString();

@@ -104,8 +104,8 @@ public partial class Admin_H_New : System.Web.UI.Page
     {
         if (e.Row.RowType == DataControlRowType.DataRow)
         {
-            ImageButton LB = e.Row.Cells[9].FindControl("ImbtnDelete") as ImageButton;
-            LB.Attributes.Add("onclick", "return confirm('确定要删除吗?')");
+            ImageButton ImbtnDelete = e.Row.Cells[9].FindControl("ImbtnDelete") as ImageButton;
+            ImbtnDelete.Attributes.Add("onclick", "return confirm('确定要删除吗?')");
         }
     }
 

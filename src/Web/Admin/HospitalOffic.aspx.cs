@@ -48,7 +48,7 @@ public partial class Admin_HospitalOffic : System.Web.UI.Page
         string id = txtId.Value;
         string oName = txtOName.Value;
 
-        string stateName = RadioControl1.GetRadio();
+        string isUse = RadioControl1.GetRadio();
         if (id != "")
         {
             strBul.Append("Id='" + id.Replace("\\", "\\\\").Replace("'", "''") + "'");
@@ -56,7 +56,7 @@ public partial class Admin_HospitalOffic : System.Web.UI.Page
         }
 
         strBul.Append(CommonClass.AddStr("OName", oName, "1"));
-        strBul.Append(CommonClass.AddStr("IsUse", stateName, ""));
+        strBul.Append(CommonClass.AddStr("IsUse", isUse, ""));
         strBul.Append(" 1=1");
         Paging1.sqlWhere = strBul.ToString();
         Paging1.currentPageNum = 1;

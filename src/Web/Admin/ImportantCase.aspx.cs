@@ -105,8 +105,8 @@ public partial class Admin_ImportantCase : System.Web.UI.Page
     {
         if (e.Row.RowType == DataControlRowType.DataRow)
         {
-            ImageButton LB = e.Row.Cells[7].FindControl("ImbtnDelete") as ImageButton;
-            LB.Attributes.Add("onclick", "return confirm('确定要删除吗?')");
+            ImageButton ImbtnDelete = e.Row.Cells[7].FindControl("ImbtnDelete") as ImageButton;
+            ImbtnDelete.Attributes.Add("onclick", "return confirm('确定要删除吗?')");
         }
     }
 

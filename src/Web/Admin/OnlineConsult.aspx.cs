@@ -114,8 +114,8 @@ public partial class Admin_OnlineConsult : System.Web.UI.Page
     {
         if (e.Row.RowType == DataControlRowType.DataRow)
         {
-            ImageButton LB = e.Row.Cells[13].FindControl("ImbtnDelete") as ImageButton;
-            LB.Attributes.Add("onclick", "return confirm('确定显示/不显示吗?')");
+            ImageButton ImbtnDelete = e.Row.Cells[13].FindControl("ImbtnDelete") as ImageButton;
+            ImbtnDelete.Attributes.Add("onclick", "return confirm('确定显示/不显示吗?')");
         }
     }
 
