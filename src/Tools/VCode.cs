@@ -30,7 +30,7 @@ namespace Tools
                 lock (random)
                 {
                     for (int i = 0; i < 6; i++)
-                        g.DrawLine(Pens.Silver, random.Next(80), random.Next(26), random.Next(80), random.Next(26));
+                        g.DrawLine(Pens.Silver, random.Next(image.Width), random.Next(image.Height), random.Next(image.Width), random.Next(image.Height));
                 }
                 g.DrawString(code, font, Brushes.DarkBlue, 4, 2);
                 g.DrawRectangle(Pens.Gray, 0, 0, image.Width - 1, image.Height - 1);
