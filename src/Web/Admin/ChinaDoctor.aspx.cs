@@ -37,11 +37,7 @@ public partial class Admin_ChinaDoctor : System.Web.UI.Page
         string fDName = txtDName.Value;//药品名
         string fDContent = txtDContent.Value;//药品介绍
         string fStatu = RadioControl2.GetRadio();//状态：true正常;false不正常（未启用）
-        if (fID != "")
-        {
-            sqlWhere.Append("Id='" + fID.Replace("\\", "\\\\").Replace("'", "''") + "'");
-            sqlWhere.Append(" and ");
-        }
+        sqlWhere.Append(CommonClass.AddStr("Id", fID, ""));
         sqlWhere.Append(CommonClass.AddStr("DName", fDName, "1"));
         sqlWhere.Append(CommonClass.AddStr("DContent", fDContent, "1"));
         sqlWhere.Append(CommonClass.AddStr("IsUse", fStatu, ""));

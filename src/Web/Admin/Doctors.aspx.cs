@@ -41,11 +41,7 @@ public partial class Admin_Doctors : System.Web.UI.Page
         string fOffic = DDLControl1.GetSelectDDL();//科室
         string fSex = RadioControl1.GetRadio();//性别
         string fStatu = RadioControl2.GetRadio();//状态：true正常;false不正常（未启用）
-        if (fID != "")
-        {
-            sqlWhere.Append("Id='" + fID.Replace("\\", "\\\\").Replace("'", "''") + "'");
-            sqlWhere.Append(" and ");
-        }
+        sqlWhere.Append(CommonClass.AddStr("Id", fID, ""));
         sqlWhere.Append(CommonClass.AddStr("DName", fRealName, "1"));
         sqlWhere.Append(CommonClass.AddStr("Duty", fDuty, "1"));
         sqlWhere.Append(CommonClass.AddStr("Position", fPosition, "1"));

@@ -44,11 +44,7 @@ public partial class Admin_H_New : System.Web.UI.Page
 
 
 
-        if (ID != "")
-        {
-            strWhere.Append("Id='" + ID.Replace("\\", "\\\\").Replace("'", "''") + "'");
-            strWhere.Append(" and ");
-        }
+        strWhere.Append(CommonClass.AddStr("Id", ID, ""));
         strWhere.Append(CommonClass.AddStr("Title", strTitle, "1"));
         strWhere.Append(CommonClass.AddStr("IsNew", strIsNew, ""));
         strWhere.Append(CommonClass.AddStr("IsUse", strIsUse, ""));

@@ -35,11 +35,7 @@ public partial class Admin_HospitalMessage : System.Web.UI.Page
         StringBuilder sqlWhere = new StringBuilder();
         string fID = txtId.Value;
         string fTitle = txtTitle.Value;//标题
-        if (fID != "")
-        {
-            sqlWhere.Append("Id='" + fID.Replace("\\", "\\\\").Replace("'", "''") + "'");
-            sqlWhere.Append(" and ");
-        }
+        sqlWhere.Append(CommonClass.AddStr("Id", fID, ""));
         sqlWhere.Append(CommonClass.AddStr("Description", fTitle, "1"));
         sqlWhere.Append(" 1=1");
         Paging1.sqlWhere = sqlWhere.ToString();

@@ -49,11 +49,7 @@ public partial class Admin_HospitalOffic : System.Web.UI.Page
         string oName = txtOName.Value;
 
         string isUse = RadioControl1.GetRadio();
-        if (id != "")
-        {
-            strBul.Append("Id='" + id.Replace("\\", "\\\\").Replace("'", "''") + "'");
-            strBul.Append(" and ");
-        }
+        strBul.Append(CommonClass.AddStr("Id", id, ""));
 
         strBul.Append(CommonClass.AddStr("OName", oName, "1"));
         strBul.Append(CommonClass.AddStr("IsUse", isUse, ""));

@@ -43,11 +43,7 @@ public partial class Admin_ImportantCase : System.Web.UI.Page
 
 
 
-        if (ID != "")
-        {
-            strWhere.Append("Id='" + ID.Replace("\\", "\\\\").Replace("'", "''") + "'");
-            strWhere.Append(" and ");
-        }
+        strWhere.Append(CommonClass.AddStr("Id", ID, ""));
         strWhere.Append(CommonClass.AddStr("ITitle", strTitle, "1"));
         strWhere.Append(CommonClass.AddStr("IsUse", strIsUse, ""));
 

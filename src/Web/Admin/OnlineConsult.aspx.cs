@@ -51,11 +51,7 @@ public partial class Admin_OnlineConsult : System.Web.UI.Page
         string strIsUse = RadioControl1.GetRadio();
         
 
-        if (ID != "")
-        {
-            strWhere.Append("Id='" + ID.Replace("\\", "\\\\").Replace("'", "''") + "'");
-            strWhere.Append(" and ");
-        }
+        strWhere.Append(CommonClass.AddStr("Id", ID, ""));
         strWhere.Append(CommonClass.AddStr("CName", strTitle, "1"));
         strWhere.Append(CommonClass.AddStr("ReplayDoctor", strReplyUser, ""));
         strWhere.Append(CommonClass.AddStr("IsReply", strIsReply, ""));

@@ -51,11 +51,7 @@ public partial class Admin_Science : System.Web.UI.Page
         string title = txtTitle.Value;
 
         string isUse = RadioControl1.GetRadio();
-        if (id != "")
-        {
-            strBul.Append("Id='" + id.Replace("\\", "\\\\").Replace("'", "''") + "'");
-            strBul.Append(" and ");
-        }
+        strBul.Append(CommonClass.AddStr("Id", id, ""));
 
         strBul.Append(CommonClass.AddStr("STitle", title, "1"));
         strBul.Append(CommonClass.AddStr("IsUse", isUse, ""));

@@ -39,11 +39,7 @@ public partial class Admin_ScienceField : System.Web.UI.Page
         String ID = txtId.Value;
         string Title = txtTitle.Value;
         string IsUse = RadioControl1.GetRadio();
-        if (ID != "")
-        {
-            strQuery.Append("Id='" + ID.Replace("\\", "\\\\").Replace("'", "''") + "'");
-            strQuery.Append(" and ");
-        }
+        strQuery.Append(CommonClass.AddStr("Id", ID, ""));
         strQuery.Append(CommonClass.AddStr("FTitle", Title, "1"));
         strQuery.Append(CommonClass.AddStr("IsUse", IsUse, ""));
         strQuery.Append(" 1=1");
