@@ -11,6 +11,7 @@ public class Browser
     readonly HttpClient client = new(new HttpClientHandler { CookieContainer = new CookieContainer() }) { BaseAddress = new Uri(BaseUrl) };
     public string Url = "";
     public string Html = "";
+    public string ContentType = "";
 
     public string Get(string path) => Send(new HttpRequestMessage(HttpMethod.Get, path));
 
@@ -52,6 +53,7 @@ public class Browser
         var response = client.Send(request);
         Url = response.RequestMessage.RequestUri.ToString();
         Html = response.Content.ReadAsStringAsync().Result;
+        ContentType = response.Content.Headers.ContentType?.MediaType;
         Assert.True(response.IsSuccessStatusCode, $"{Url}: {(int)response.StatusCode}\n{Html}");
         return Html;
     }
@@ -64,14 +66,19 @@ public class Browser
         return b;
     }
 
-    // 点某行的编辑按钮，修改后回到列表
+    // 提示弹出后页面脚本转到的网址（location.href），像浏览器一样打开它
+    public string Follow() => Get(new Uri(new Uri(Url), Regex.Match(Html, @"location\.href='([^']*)'").Groups[1].Value).ToString());
+
+    // 点某行的编辑按钮，修改后提示成功，回到仍按编号查询的列表
     public static Browser Edit(string list, string id, params (string, string)[] values)
     {
         var b = Open(list, "btnSel", ("txtId", id));
         b.Post(b.RowButton(id, "ImbtnEdit"));
         var form = b.Html;
         b.Post("btnIn", values);
-        Assert.EndsWith("Admin/" + list, b.Url);
+        Assert.Equal("修改成功！", b.Alert);
+        b.Follow();
+        Assert.Equal(id, Assert.Single(b.Rows)[0]);
         b.Html = form;
         return b;
     }

@@ -29,6 +29,7 @@ public class CaseScienceConsultTests
         Browser.Add(list + "Edit.aspx", ("txtTitle", title + "甲"), ("txtViewUser", "4"), ("FCKeditor1", "<p>正文</p>"));
         Browser.Add(list + "Edit.aspx", ("txtTitle", title + "乙"), ("RadioControl3$rblRadio", "0"));
         Browser.Add(list + "Edit.aspx", ("txtTitle", title + "丙"));
+        Assert.Equal("排序只能填数字！", Browser.Open(list + "Edit.aspx", "btnIn", ("txtTitle", title + "戊"), ("txtViewUser", "四")).Alert);
         var row = Assert.Single(Browser.Open(list + ".aspx", "btnSel", ("txtTitle", title + "甲")).Rows);
         Assert.Equal(new[] { title + "甲", "4", "1", "<p>正文</p>" }, row[1..5]);
         var id = row[0];
@@ -42,8 +43,9 @@ public class CaseScienceConsultTests
         // 从编辑页回到列表时带着原来的查询条件和页码
         b.Post(b.RowButton(id, "ImbtnEdit"));
         Assert.Contains("value=\"修改\"", b.Html);
-        var back = Browser.Open(list + ".aspx" + new Uri(b.Url).Query);
-        Assert.Equal(("2/2/3", title + "甲"), (back.Paging, Assert.Single(back.Rows)[1]));
+        b.Post("btnReturn");
+        Assert.Equal(("2/2/3", title + "甲"), (b.Paging, Assert.Single(b.Rows)[1]));
+        Assert.EndsWith("Admin/" + list + ".aspx", Browser.Open(list + "Edit.aspx", "btnReturn").Url);   // 添加时只回到列表页
 
         b = Browser.Edit(list + ".aspx", id, ("txtTitle", title + "丁"), ("RadioControl3$rblRadio", "0"));
         Assert.Equal((title + "甲", "4", "<p>正文</p>", "1"),
@@ -71,7 +73,9 @@ public class CaseScienceConsultTests
             (b.Value("txtTitle"), b.Value("RadioControl1$rblRadio"), b.Value("txtAge"), b.Value("txtPhone"), b.Value("txtEmail"),
              b.Value("txtDiseaseTime"), b.Value("txtContinueTime"), b.Value("txtDiseaseDes"), b.Value("txtCure")));
         b.Post("btnIn", ("FCKeditor1", "<p>多喝水</p>"));
-        Assert.EndsWith("Admin/OnlineConsult.aspx", b.Url);
+        Assert.Equal("回复成功！", b.Alert);
+        b.Follow();
+        Assert.Equal(asked, Assert.Single(b.Rows)[0]);
         Assert.Equal("多喝水|1|0|1", Sql($"select concat_ws('|', ReplyContent, IsReply, ReplayDoctor, timestampdiff(minute, ReplayTime, now()) < 5) from OnLineConsult where Id={asked}"));
 
         Browser.Delete("OnlineConsult.aspx", asked);

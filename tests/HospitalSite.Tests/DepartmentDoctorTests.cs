@@ -36,8 +36,12 @@ public class DepartmentDoctorTests
         b.Post(b.RowButton(id, "ImbtnEdit"));
         Assert.Equal(("心内科" + Token, "7", "<p>心脏</p>", path, "0"),
             (b.Value("txtOName"), b.Value("txtViewUser"), b.Value("FCKeditor1"), b.Value("hospitalOfficeImg"), b.Value("RadioControl3$rblRadio")));
-        b.Post("btnIn", ("txtOName", "外科" + Token), ("RadioControl3$rblRadio", "1"));
-        Assert.EndsWith("Admin/HospitalOffic.aspx", b.Url);
+        b.Post("btnIn", ("txtOName", "外科" + Token), ("RadioControl3$rblRadio", "1"), ("txtViewUser", "七"));
+        Assert.Equal("排序只能填数字！", b.Alert);
+        b.Post("btnIn", ("txtOName", "外科" + Token), ("RadioControl3$rblRadio", "1"), ("txtViewUser", "7"));
+        Assert.Equal("修改成功！", b.Alert);
+        b.Follow();
+        Assert.Equal(id, Assert.Single(b.Rows)[0]);
         Assert.Equal(new[] { "外科" + Token, "7", "1" }, Browser.Open("HospitalOffic.aspx", "btnSel", ("txtId", id)).Rows[0][1..4]);
 
         b = Browser.Open("HospitalOffic.aspx", "btnSel", ("txtId", id));

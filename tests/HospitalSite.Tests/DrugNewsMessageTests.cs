@@ -17,6 +17,7 @@ public class DrugNewsMessageTests
         Assert.Equal("添加成功！", b.Alert);
         Browser.Add("ChinaDoctorEdit.aspx", ("txtDName", "黄芪" + Token), ("txtContent", "补气"), ("RadioControl2$rblRadio", "0"));
         Browser.Add("ChinaDoctorEdit.aspx", ("txtDName", "人参" + Token), ("txtContent", "补气"));
+        Assert.Equal("排序只能填数字！", Browser.Open("ChinaDoctorEdit.aspx", "btnIn", ("txtDName", "甘草" + Token), ("txtViewUser", "九")).Alert);
 
         b = Browser.Open("ChinaDoctor.aspx", "btnSel", ("txtDName", "当归" + Token));
         var row = Assert.Single(b.Rows);

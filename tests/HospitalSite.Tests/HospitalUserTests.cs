@@ -35,7 +35,7 @@ public class HospitalUserTests
         Assert.Contains("value=\"修改\"", b.Html);
         Assert.Equal("1", b.Value("RadioControl3$rblRadio"));
         b.Post("btnIn", ("txtTitle", "renamed" + Token), ("txtpwd", "other"));
-        Assert.EndsWith("Admin/HospitalUser.aspx", b.Url);
+        Assert.Equal("修改成功！", b.Alert);
         Assert.Equal(new[] { "renamed" + Token, Md5("other") }, Search(id: id).Rows[0][1..3]);
         Browser.Edit("HospitalUser.aspx", id, ("txtpwd", ""));   // 不填密码时保留原密码
         Assert.Equal(Md5("other"), Search(id: id).Rows[0][2]);

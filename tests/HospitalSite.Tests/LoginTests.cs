@@ -8,6 +8,7 @@ public class LoginTests
     {
         var b = new Browser();
         b.Get("Admin/validate.aspx");   // 验证码存入本会话
+        Assert.Equal("image/jpeg", b.ContentType);
         b.Get("Admin/Login.aspx");
         b.Post("AdminLogin.x", ("txtName", "admin"), ("txtPwd", "admin123"), ("txtValidate", "????"));
         Assert.Contains("验证码有误", b.Alert);

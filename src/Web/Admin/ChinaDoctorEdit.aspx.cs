@@ -139,6 +139,8 @@ public partial class Admin_ChinaDoctorEdit : System.Web.UI.Page
         model.Usage = usage;
         model.Description = description;
         model.BuyURL = buyUrl;
+        if (!CommonClass.IsNumber(viewUser, this))
+            return;
         model.ViewUser = viewUser == "" ? 1230 : Convert.ToInt32(viewUser);
         model.IsUse = isUse;
         model.InUser = Session["User_Id"] == null ? 0 : Convert.ToInt32(Session["User_Id"]);
@@ -165,7 +167,7 @@ public partial class Admin_ChinaDoctorEdit : System.Web.UI.Page
             if (DrugService.ModifyDrug(model) > 0)
             {
                 CommonClass.ShowMessage("修改成功！", this);
-                Response.Redirect("ChinaDoctor.aspx");
+                CommonClass.Redirect(CommonClass.ListUrl("ChinaDoctor.aspx", HFsqlWhere, HFcurentPageNum, HFpageSize), this);
               
 
             }
@@ -182,7 +184,7 @@ public partial class Admin_ChinaDoctorEdit : System.Web.UI.Page
     //返回
     private void btnReturn_Click(object sender, EventArgs e)
     {
-        Response.Redirect("ChinaDoctor.aspx");
+        Response.Redirect(CommonClass.ListUrl("ChinaDoctor.aspx", HFsqlWhere, HFcurentPageNum, HFpageSize));
 
     }
     //修改

@@ -97,6 +97,8 @@ public partial class Admin_DoctorsEdit : System.Web.UI.Page
         String WorkTime = txtWorkTime.Value;
         Doctor d = new Doctor();
         d.DName = DName;
+        if (!CommonClass.IsNumber(ViewUser, this))
+            return;
         d.ViewUser = ViewUser == "" ? 1000 : Convert.ToInt32(ViewUser);
         d.IsUse = IsUse;
         d.Duty = Duty;
@@ -123,7 +125,7 @@ public partial class Admin_DoctorsEdit : System.Web.UI.Page
             if (DAL.DoctorService.ModifyDoctor(d) > 0)
             {
                 CommonClass.ShowMessage("修改成功！", this);
-                Response.Redirect("Doctors.aspx");
+                CommonClass.Redirect(CommonClass.ListUrl("Doctors.aspx", HFsqlWhere, HFcurentPageNum, HFpageSize), this);
             }
             else
                 CommonClass.ShowMessage("修改失败！", this);
@@ -134,7 +136,7 @@ public partial class Admin_DoctorsEdit : System.Web.UI.Page
     #region 返回按钮
     private void btnReturn_Click(object sender, EventArgs e)
     {
-        Response.Redirect("Doctors.aspx");
+        Response.Redirect(CommonClass.ListUrl("Doctors.aspx", HFsqlWhere, HFcurentPageNum, HFpageSize));
     }
     #endregion
 

@@ -44,6 +44,8 @@ using Tools;
             Models.H_new H_Data = new Models.H_new();
             H_Data.Title = strTitle;
             H_Data.SubHead = strSubHead;
+            if (!CommonClass.IsNumber(strViewUser, this))
+                return;
             H_Data.ViewUser = strViewUser == "" ? 100 : Convert.ToInt32(strViewUser);
             H_Data.IsNew = strIsNew;
             H_Data.IsUse = strIsUse;
@@ -65,7 +67,7 @@ using Tools;
                 if (H_newService.ModifyH_new(H_Data) > 0)
                 {
                     CommonClass.ShowMeg("修改成功！", this);
-                    Response.Redirect("H_New.aspx");
+                    CommonClass.Redirect(CommonClass.ListUrl("H_New.aspx", HFsqlWhere, HFcurentPageNum, HFpageSize), this);
                 }
                 else
                     CommonClass.ShowMeg("修改失败！", this);
@@ -75,7 +77,7 @@ using Tools;
         
         private void btnReturn_Click(object sender, EventArgs e)
         {
-            Response.Redirect("H_New.aspx");
+            Response.Redirect(CommonClass.ListUrl("H_New.aspx", HFsqlWhere, HFcurentPageNum, HFpageSize));
         }
 
         private void Set()

@@ -57,7 +57,7 @@ using Tools;
                 if (HospitalMegService.ModifyHospitalMeg(H_Data) > 0)
                 {
                     CommonClass.ShowMeg("修改成功！", this);
-                    Response.Redirect("HospitalMessage.aspx");
+                    CommonClass.Redirect(CommonClass.ListUrl("HospitalMessage.aspx", HFsqlWhere, HFcurentPageNum, HFpageSize), this);
                 }
                 else
                     CommonClass.ShowMeg("修改失败！", this);
@@ -67,7 +67,7 @@ using Tools;
         
         private void btnReturn_Click(object sender, EventArgs e)
         {
-            Response.Redirect("HospitalMessage.aspx");
+            Response.Redirect(CommonClass.ListUrl("HospitalMessage.aspx", HFsqlWhere, HFcurentPageNum, HFpageSize));
         }
 
         private void Set()

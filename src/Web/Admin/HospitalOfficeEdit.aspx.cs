@@ -92,6 +92,8 @@ public partial class Admin_HospitalOfficeEdit : System.Web.UI.Page
         String ImgURL = hospitalOfficeImg.Value;
         H_Offic h = new H_Offic();
         h.OName = OName;
+        if (!CommonClass.IsNumber(ViewUser, this))
+            return;
         h.ViewUser = ViewUser == "" ? 1000 : Convert.ToInt32(ViewUser);
         h.IsUse = IsUse;
         h.Description = Description;
@@ -111,7 +113,7 @@ public partial class Admin_HospitalOfficeEdit : System.Web.UI.Page
             if (DAL.H_OfficService.ModifyH_Offic(h) > 0)
             {
                 CommonClass.ShowMessage("修改成功！", this);
-                Response.Redirect("HospitalOffic.aspx");
+                CommonClass.Redirect(CommonClass.ListUrl("HospitalOffic.aspx", HFsqlWhere, HFcurentPageNum, HFpageSize), this);
             }
             else
                 CommonClass.ShowMessage("修改失败！", this);
@@ -122,7 +124,7 @@ public partial class Admin_HospitalOfficeEdit : System.Web.UI.Page
     #region 返回按钮
     private void btnReturn_Click(object sender, EventArgs e)
     {
-        Response.Redirect("HospitalOffic.aspx");
+        Response.Redirect(CommonClass.ListUrl("HospitalOffic.aspx", HFsqlWhere, HFcurentPageNum, HFpageSize));
     }
     #endregion
 

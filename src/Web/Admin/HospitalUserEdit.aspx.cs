@@ -79,7 +79,7 @@ public partial class Admin_HospitalUserEdit : System.Web.UI.Page
             if (HospitalUserService.ModifyHospitalUser(model) > 0)
             {
                 CommonClass.ShowMeg("修改成功！", this);
-                Response.Redirect("HospitalUser.aspx");               
+                CommonClass.Redirect(CommonClass.ListUrl("HospitalUser.aspx", HFsqlWhere, HFcurentPageNum, HFpageSize), this);               
 
             }
             else
@@ -95,7 +95,7 @@ public partial class Admin_HospitalUserEdit : System.Web.UI.Page
     //返回
     private void btnReturn_Click(object sender, EventArgs e)
     {
-        Response.Redirect("HospitalUser.aspx");
+        Response.Redirect(CommonClass.ListUrl("HospitalUser.aspx", HFsqlWhere, HFcurentPageNum, HFpageSize));
 
     }
 

@@ -47,6 +47,8 @@ public partial class Admin_ImportantCaseEdit : System.Web.UI.Page
         string fDescription = FCKeditor1.Value;//内容
         ImportantCase perimportantCase = new ImportantCase();
         perimportantCase.ITitle = fTitle;
+        if (!CommonClass.IsNumber(fViewUser, this))
+            return;
         perimportantCase.ViewUser = (fViewUser == "") ? (int)1000 : Convert.ToInt32(fViewUser);
         perimportantCase.IsUse = fIsUse;
         perimportantCase.Description = fDescription;
@@ -69,7 +71,7 @@ public partial class Admin_ImportantCaseEdit : System.Web.UI.Page
             if (ImportantCaseService.ModifyImportantCase(perimportantCase) > 0)
             {
                 CommonClass.ShowMessage("修改成功！", this);
-                Response.Redirect("ImportantCase.aspx");
+                CommonClass.Redirect(CommonClass.ListUrl("ImportantCase.aspx", HFsqlWhere, HFcurentPageNum, HFpageSize), this);
             }
             else
             {
@@ -81,7 +83,7 @@ public partial class Admin_ImportantCaseEdit : System.Web.UI.Page
 	//返回
     private void btnReturn_Click(object sender, EventArgs e)
     {
-        Response.Redirect("ImportantCase.aspx");
+        Response.Redirect(CommonClass.ListUrl("ImportantCase.aspx", HFsqlWhere, HFcurentPageNum, HFpageSize));
     }
     #region 方法
     //赋值方法

@@ -64,7 +64,7 @@ public partial class Admin_OnlineConsultEdit : System.Web.UI.Page
                 CommonClass.ShowMeg("回复成功！", this);
                  
 
-                Response.Redirect("OnlineConsult.aspx");
+                CommonClass.Redirect(CommonClass.ListUrl("OnlineConsult.aspx", HFsqlWhere, HFcurentPageNum, HFpageSize), this);
                
 
             }
@@ -81,7 +81,7 @@ public partial class Admin_OnlineConsultEdit : System.Web.UI.Page
     //返回
     private void btnReturn_Click(object sender, EventArgs e)
     {
-        Response.Redirect("OnlineConsult.aspx");
+        Response.Redirect(CommonClass.ListUrl("OnlineConsult.aspx", HFsqlWhere, HFcurentPageNum, HFpageSize));
 
     }
 

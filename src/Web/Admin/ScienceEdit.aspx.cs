@@ -47,6 +47,8 @@ public partial class Admin_ScienceEdit : System.Web.UI.Page
         string fDescription = FCKeditor1.Value;//内容
         Science perscience = new Science();
         perscience.STitle = fTitle;
+        if (!CommonClass.IsNumber(fViewUser, this))
+            return;
         perscience.ViewUser = (fViewUser == "") ? (int)1000 : Convert.ToInt32(fViewUser);
         perscience.IsUse = fIsUse;
         perscience.Description = fDescription;
@@ -69,7 +71,7 @@ public partial class Admin_ScienceEdit : System.Web.UI.Page
             if (ScienceService.ModifyScience(perscience) > 0)
             {
                 CommonClass.ShowMessage("修改成功！", this);
-                Response.Redirect("Science.aspx");
+                CommonClass.Redirect(CommonClass.ListUrl("Science.aspx", HFsqlWhere, HFcurentPageNum, HFpageSize), this);
             }
             else
             {
@@ -81,7 +83,7 @@ public partial class Admin_ScienceEdit : System.Web.UI.Page
 	//返回
     private void btnReturn_Click(object sender, EventArgs e)
     {
-        Response.Redirect("Science.aspx");
+        Response.Redirect(CommonClass.ListUrl("Science.aspx", HFsqlWhere, HFcurentPageNum, HFpageSize));
     }
     
     #region 方法

@@ -44,6 +44,8 @@ public partial class Admin_ScienceFieldEdit : System.Web.UI.Page
             string strMainBody = this.FCKeditor1.Value;
             Models.ScienceField H_Data = new Models.ScienceField();
             H_Data.FTitle = strTitle;
+            if (!CommonClass.IsNumber(strViewUser, this))
+                return;
             H_Data.ViewUser = strViewUser == "" ? 1000 : Convert.ToInt32(strViewUser);
             H_Data.IsUse = strIsUse;
             H_Data.Description = strMainBody;
@@ -64,7 +66,7 @@ public partial class Admin_ScienceFieldEdit : System.Web.UI.Page
                 if (DAL.ScienceFieldService.ModifyScienceField(H_Data) > 0)
                 {
                     CommonClass.ShowMessage("修改成功！", this);
-                    Response.Redirect("ScienceField.aspx");
+                    CommonClass.Redirect(CommonClass.ListUrl("ScienceField.aspx", HFsqlWhere, HFcurentPageNum, HFpageSize), this);
                 }
                 else
                     CommonClass.ShowMessage("修改失败！", this);
@@ -74,7 +76,7 @@ public partial class Admin_ScienceFieldEdit : System.Web.UI.Page
         
         private void btnReturn_Click(object sender, EventArgs e)
         {
-            Response.Redirect("ScienceField.aspx");
+            Response.Redirect(CommonClass.ListUrl("ScienceField.aspx", HFsqlWhere, HFcurentPageNum, HFpageSize));
         }
 
         private void Set()

@@ -21,7 +21,7 @@ public partial class Admin_validate : System.Web.UI.Page
         code.Save(m, ImageFormat.Jpeg);
 
         Response.ClearContent();
-        Response.ContentType = "image/gif";
+        Response.ContentType = "image/jpeg";
         Response.BinaryWrite(m.ToArray());
         code.Dispose();
     }

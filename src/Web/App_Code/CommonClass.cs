@@ -60,4 +60,28 @@ public class CommonClass
     {
         ShowMessage(msg, page);
     }
+
+    //已登记的提示弹出后再转到 url（Response.Redirect 会立即结束响应，提示就弹不出来）
+    public static void Redirect(string url, Page page)
+    {
+        page.ClientScript.RegisterStartupScript(page.GetType(), "redirect", "location.href='" + url + "';", true);
+    }
+
+    //回到列表页：带上进入修改页时列表的查询条件、页码和每页条数（sw、cpn、pz）；添加时没有这些，只回到列表页
+    public static string ListUrl(string list, HiddenField sw, HiddenField cpn, HiddenField pz)
+    {
+        if (cpn.Value == "")
+            return list;
+        return list + "?sw=" + sw.Value + "&cpn=" + cpn.Value + "&pz=" + pz.Value;
+    }
+
+    //排序框：空或整数时为 true；否则提示，不保存
+    public static bool IsNumber(string value, Page page)
+    {
+        int n;
+        if (value == "" || int.TryParse(value, out n))
+            return true;
+        ShowMessage("排序只能填数字！", page);
+        return false;
+    }
 }
